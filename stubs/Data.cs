@@ -133,12 +133,10 @@ namespace GeneXus.Data.NTier
 
       public CursorDef( string name, string stmt, GxErrorMask errMask, Object[] parms )
       {
-         Name = name;
          Stmt = stmt;
          Parms = parms;
       }
 
-      public string Name { get; }
       public string Stmt { get; }
       public Object[] Parms { get; }
    }
