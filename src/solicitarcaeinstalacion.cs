@@ -534,7 +534,7 @@ namespace GeneXus.Programs {
                }
                , new Object[] {
                P00BR4_A545CAESCAEEspecial, P00BR4_n545CAESCAEEspecial, P00BR4_A145CAEHNro, P00BR4_A149CAEUAS, P00BR4_A148CAEFVD, P00BR4_A147CAEFA, P00BR4_A142CAETCFE, P00BR4_A141CAERucE, P00BR4_A1EmpresaId, P00BR4_A144CAEDNro,
-               P00BR4_A143CAESerie
+               P00BR4_A143CAESerie, P00BR4_n149CAEUAS
                }
                , new Object[] {
                }

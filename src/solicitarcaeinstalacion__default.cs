@@ -148,6 +148,7 @@ namespace GeneXus.Programs {
                 ((long[]) buf[8])[0] = rslt.getLong(8) ;
                 ((int[]) buf[9])[0] = rslt.getInt(9) ;
                 ((string[]) buf[10])[0] = rslt.getString(10, 2) ;
+                ((bool[]) buf[11])[0] = rslt.wasNull(3);
                 return;
              // CAEEstado is read as a single character. Buffer positions here must stay in step
              // with the P00BR7 list in initialize.
