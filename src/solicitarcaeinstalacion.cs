@@ -265,7 +265,7 @@ namespace GeneXus.Programs {
                      }
                      else
                      {
-                        AV26CAEUAS = (int)(A149CAEUAS+1);
+                        AV26CAEUAS = A149CAEUAS+1;
                      }
                      // The start is kept here before AV26CAEUAS is overwritten with the block's
                      // end. S11114 stores these two values as the installation's from and to
@@ -313,8 +313,8 @@ namespace GeneXus.Programs {
             // Every path with a positive Cantidad reaches this line, whether or not numbers were
             // reserved, so the flag always ends at "0".
             new prcsetempresaparametro(context ).execute(  AV9empresaID,  "SOLICITANDOCAE",  "0") ;
-            GX_msglist.addItem(StringUtil.Str( (decimal)(AV9empresaID), 18, 0));
-            GX_msglist.addItem(StringUtil.Str( (decimal)(AV11CAETCFE), 3, 0));
+            GX_msglist.addItem(StringUtil.Str( AV9empresaID, 18, 0));
+            GX_msglist.addItem(StringUtil.Str( AV11CAETCFE, 3, 0));
             GX_msglist.addItem(AV13empresaInstalacionId);
             // Runs even when nothing was reserved. It returns the first unsynchronised assignment
             // for the installation: either the row just inserted, which is visible inside this
@@ -366,8 +366,8 @@ namespace GeneXus.Programs {
                n544CAESCausalCAEEsp = P00BR7_n544CAESCausalCAEEsp[0];
                A150CAEEstado = P00BR7_A150CAEEstado[0];
                GX_msglist.addItem("Datos CAES");
-               GX_msglist.addItem(StringUtil.Str( (decimal)(A144CAEDNro), 7, 0));
-               GX_msglist.addItem(StringUtil.Str( (decimal)(A390CAEInstalacionHNumero), 7, 0));
+               GX_msglist.addItem(StringUtil.Str( A144CAEDNro, 7, 0));
+               GX_msglist.addItem(StringUtil.Str( A390CAEInstalacionHNumero, 7, 0));
                // A fresh SDT per row. When no pending assignment exists, the caller keeps the
                // empty SDT built before the call.
                AV18SDT_CAES = new SdtSDT_CAES(context) ;
@@ -419,7 +419,7 @@ namespace GeneXus.Programs {
          n412CAEInstalacionSincronizado = false;
          A610CAEInstalacionFechaHora = DateTimeUtil.ServerNow( context, "DEFAULT");
          n610CAEInstalacionFechaHora = false;
-         A611CAEInstalacionProcesoAlta = "SolicitarCAEInstalacion " + StringUtil.Str( (decimal)(AV17Cantidad), 10, 0);
+         A611CAEInstalacionProcesoAlta = "SolicitarCAEInstalacion " + StringUtil.Str( AV17Cantidad, 10, 0);
          n611CAEInstalacionProcesoAlta = false;
          /* Using cursor P00BR8 */
          pr_default.execute(6, new Object[] {A1EmpresaId, A141CAERucE, A142CAETCFE, A143CAESerie, A144CAEDNro, A388CAEEmpresaInstalacionId, A389CAEInstalacionDNumero, A390CAEInstalacionHNumero, A402CAEInstalacionUAS, n412CAEInstalacionSincronizado, A412CAEInstalacionSincronizado, n610CAEInstalacionFechaHora, A610CAEInstalacionFechaHora, n611CAEInstalacionProcesoAlta, A611CAEInstalacionProcesoAlta});
@@ -430,7 +430,7 @@ namespace GeneXus.Programs {
          if ( (pr_default.getStatus(6) == 1) )
          {
             context.Gx_err = 1;
-            Gx_emsg = (String)(context.GetMessage( "GXM_noupdate", ""));
+            Gx_emsg = context.GetMessage( "GXM_noupdate", "");
          }
          else
          {
@@ -483,7 +483,7 @@ namespace GeneXus.Programs {
          A143CAESerie = "";
          AV31FechaVencimiento = DateTime.MinValue;
          Gx_date = DateTime.MinValue;
-         GXt_dtime2 = (DateTime)(DateTime.MinValue);
+         GXt_dtime2 = DateTime.MinValue;
          A147CAEFA = DateTime.MinValue;
          A148CAEFVD = DateTime.MinValue;
          P00BR4_A545CAESCAEEspecial = new short[1] ;
@@ -520,7 +520,7 @@ namespace GeneXus.Programs {
          P00BR7_A389CAEInstalacionDNumero = new int[1] ;
          A150CAEEstado = "";
          AV29SDT_CAESInst = new SdtSDT_CAES_CAESInstalacionItem(context);
-         A610CAEInstalacionFechaHora = (DateTime)(DateTime.MinValue);
+         A610CAEInstalacionFechaHora = DateTime.MinValue;
          A611CAEInstalacionProcesoAlta = "";
          Gx_emsg = "";
          pr_default = new DataStoreProvider(context, new solicitarcaeinstalacion__default(),
