@@ -159,7 +159,6 @@ namespace GeneXus.Programs {
          // are all skipped, and the caller gets the empty SDT created before the call.
          if ( AV17Cantidad > 0 )
          {
-            GXt_char1 = "";
             new prcgetempresaparm(context ).execute(  AV9empresaID,  "SOLICITANDOCAE", out  GXt_char1) ;
             AV32solicitandoCAE = (short)(NumberUtil.Val( GXt_char1, "."));
             // The flag is read first and then set to "1" whatever its value. A request that finds
@@ -201,8 +200,6 @@ namespace GeneXus.Programs {
                   A142CAETCFE = P00BR3_A142CAETCFE[0];
                   A1EmpresaId = P00BR3_A1EmpresaId[0];
                   A389CAEInstalacionDNumero = P00BR3_A389CAEInstalacionDNumero[0];
-                  A545CAESCAEEspecial = P00BR3_A545CAESCAEEspecial[0];
-                  n545CAESCAEEspecial = P00BR3_n545CAESCAEEspecial[0];
                   AV39GXLvl17 = 1;
                   GX_msglist.addItem("hay caes sin sincronizar");
                   /* Exiting from a For First loop. */
@@ -214,8 +211,7 @@ namespace GeneXus.Programs {
                   // The due date is today at midnight plus DiasParaVencimiento days; 30 days adds
                   // 30*86400 seconds. A range is eligible only if it is already authorised by
                   // today (CAEFA) and still valid on that date (CAEFVD).
-                  GXt_dtime2 = DateTimeUtil.ResetTime( Gx_date ) ;
-                  AV31FechaVencimiento = DateTimeUtil.ResetTime( DateTimeUtil.TAdd( GXt_dtime2, 86400*(AV30DiasParaVencimiento)) );
+                  AV31FechaVencimiento = DateTimeUtil.ResetTime( DateTimeUtil.TAdd( DateTimeUtil.ResetTime( Gx_date ), 86400*AV30DiasParaVencimiento) );
                   pr_default.dynParam(2, new Object[]{ new Object[]{
                                                        AV16CAESCAEEspecial ,
                                                        A545CAESCAEEspecial ,
@@ -356,15 +352,6 @@ namespace GeneXus.Programs {
                n544CAESCausalCAEEsp = P00BR7_n544CAESCausalCAEEsp[0];
                A150CAEEstado = P00BR7_A150CAEEstado[0];
                A389CAEInstalacionDNumero = P00BR7_A389CAEInstalacionDNumero[0];
-               A545CAESCAEEspecial = P00BR7_A545CAESCAEEspecial[0];
-               n545CAESCAEEspecial = P00BR7_n545CAESCAEEspecial[0];
-               A145CAEHNro = P00BR7_A145CAEHNro[0];
-               A146CAENA = P00BR7_A146CAENA[0];
-               A147CAEFA = P00BR7_A147CAEFA[0];
-               A148CAEFVD = P00BR7_A148CAEFVD[0];
-               A544CAESCausalCAEEsp = P00BR7_A544CAESCausalCAEEsp[0];
-               n544CAESCausalCAEEsp = P00BR7_n544CAESCausalCAEEsp[0];
-               A150CAEEstado = P00BR7_A150CAEEstado[0];
                GX_msglist.addItem("Datos CAES");
                GX_msglist.addItem(StringUtil.Str( A144CAEDNro, 7, 0));
                GX_msglist.addItem(StringUtil.Str( A390CAEInstalacionHNumero, 7, 0));
@@ -483,7 +470,6 @@ namespace GeneXus.Programs {
          A143CAESerie = "";
          AV31FechaVencimiento = DateTime.MinValue;
          Gx_date = DateTime.MinValue;
-         GXt_dtime2 = DateTime.MinValue;
          A147CAEFA = DateTime.MinValue;
          A148CAEFVD = DateTime.MinValue;
          P00BR4_A545CAESCAEEspecial = new short[1] ;
@@ -550,7 +536,6 @@ namespace GeneXus.Programs {
          );
          // Today's date is fixed once per call. It feeds both the due-date calculation and the
          // range filter.
-         Gx_date = DateTimeUtil.Today( context);
          /* GeneXus formulas. */
          Gx_date = DateTimeUtil.Today( context);
          context.Gx_err = 0;
@@ -585,7 +570,6 @@ namespace GeneXus.Programs {
       private string scmdbuf ;
       private string GXt_char1 ;
       private string Gx_emsg ;
-      private DateTime GXt_dtime2 ;
       private DateTime A610CAEInstalacionFechaHora ;
       private DateTime AV31FechaVencimiento ;
       private DateTime Gx_date ;
