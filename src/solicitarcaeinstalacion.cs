@@ -203,7 +203,7 @@ namespace GeneXus.Programs {
                   AV39GXLvl17 = 1;
                   GX_msglist.addItem("hay caes sin sincronizar");
                   /* Exiting from a For First loop. */
-                  if (true) break;
+                  break;
                }
                pr_default.close(1);
                if ( AV39GXLvl17 == 0 )
@@ -288,7 +288,7 @@ namespace GeneXus.Programs {
                      // Marks CAES as changed so the smart cache does not serve the old CAEUAS.
                      dsDefault.SmartCacheProvider.SetUpdated("CAES");
                      /* Exiting from a For First loop. */
-                     if (true) break;
+                     break;
                   }
                   pr_default.close(2);
                }
@@ -378,7 +378,7 @@ namespace GeneXus.Programs {
                AV29SDT_CAESInst.gxTpr_Caeinstalacionuas = 0;
                AV18SDT_CAES.gxTpr_Caesinstalacion.Add(AV29SDT_CAESInst, 0);
                /* Exiting from a For First loop. */
-               if (true) break;
+               break;
             }
             pr_default.close(5);
          }
