@@ -137,21 +137,21 @@ namespace GeneXus.Programs {
       void executePrivate( )
       {
          GX_msglist.addItem("Buscando Empresa");
-         AV38GXLvl3 = 0;
+         AV38EmpresaEncontrada = 0;
          /* Using cursor P00BR2 */
          pr_default.execute(0, new Object[] {AV28EmpresaRUC});
          while ( (pr_default.getStatus(0) != 101) )
          {
             A169EmpresaRUC = P00BR2_A169EmpresaRUC[0];
             A1EmpresaId = P00BR2_A1EmpresaId[0];
-            AV38GXLvl3 = 1;
+            AV38EmpresaEncontrada = 1;
             AV9empresaID = A1EmpresaId;
             pr_default.readNext(0);
          }
          pr_default.close(0);
          // With no company for this RUC the id is 0, and every later query and the flag are keyed
          // on company 0.
-         if ( AV38GXLvl3 == 0 )
+         if ( AV38EmpresaEncontrada == 0 )
          {
             AV9empresaID = 0;
          }
@@ -167,7 +167,7 @@ namespace GeneXus.Programs {
             new prcsetempresaparametro(context ).execute(  AV9empresaID,  "SOLICITANDOCAE",  "1") ;
             if ( ! (AV32solicitandoCAE==1) )
             {
-               AV39GXLvl17 = 0;
+               AV39CAESSinSincronizar = 0;
                pr_default.dynParam(1, new Object[]{ new Object[]{
                                                     AV16CAESCAEEspecial ,
                                                     A545CAESCAEEspecial ,
@@ -185,8 +185,9 @@ namespace GeneXus.Programs {
                /* Using cursor P00BR3 */
                pr_default.execute(1, new Object[] {AV9empresaID, AV11CAETCFE, AV13empresaInstalacionId, AV16CAESCAEEspecial});
                // Only the existence of a row matters here. The first unsynchronised assignment for
-               // this company, document type, installation and special-CAE value sets AV39GXLvl17.
-               // That blocks any new reservation until the installation is synchronised.
+               // this company, document type, installation and special-CAE value sets
+               // AV39CAESSinSincronizar. That blocks any new reservation until the installation is
+               // synchronised.
                while ( (pr_default.getStatus(1) != 101) )
                {
                   A141CAERucE = P00BR3_A141CAERucE[0];
@@ -200,13 +201,13 @@ namespace GeneXus.Programs {
                   A142CAETCFE = P00BR3_A142CAETCFE[0];
                   A1EmpresaId = P00BR3_A1EmpresaId[0];
                   A389CAEInstalacionDNumero = P00BR3_A389CAEInstalacionDNumero[0];
-                  AV39GXLvl17 = 1;
+                  AV39CAESSinSincronizar = 1;
                   GX_msglist.addItem("hay caes sin sincronizar");
                   /* Exiting from a For First loop. */
                   break;
                }
                pr_default.close(1);
-               if ( AV39GXLvl17 == 0 )
+               if ( AV39CAESSinSincronizar == 0 )
                {
                   // The due date is today at midnight plus DiasParaVencimiento days; 30 days adds
                   // 30*86400 seconds. A range is eligible only if it is already authorised by
@@ -264,8 +265,8 @@ namespace GeneXus.Programs {
                         AV26CAEUAS = A149CAEUAS+1;
                      }
                      // The start is kept here before AV26CAEUAS is overwritten with the block's
-                     // end. S11114 stores these two values as the installation's from and to
-                     // numbers.
+                     // end. AddCAESInstalacion stores these two values as the installation's from
+                     // and to numbers.
                      AV27CAEInstalacionDNumero = AV26CAEUAS;
                      // The block ends Cantidad-1 numbers after its start and is capped at the
                      // range's last number CAEHNro. Example: start 501 and Cantidad 100 give end
@@ -298,7 +299,7 @@ namespace GeneXus.Programs {
                if ( AV27CAEInstalacionDNumero != 0 )
                {
                   /* Execute user subroutine: 'ADDCAESINSTALACION' */
-                  S11114 ();
+                  AddCAESInstalacion ();
                   if ( returnInSub )
                   {
                      cleanup();
@@ -390,7 +391,7 @@ namespace GeneXus.Programs {
       /// this procedure's name plus Cantidad right-aligned in 10 characters, so a Cantidad of 100
       /// becomes seven spaces followed by 100.
       /// </summary>
-      protected void S11114( )
+      protected void AddCAESInstalacion( )
       {
          /* 'ADDCAESINSTALACION' Routine */
          A1EmpresaId = AV9empresaID;
@@ -543,9 +544,9 @@ namespace GeneXus.Programs {
 
       private short AV11CAETCFE ;
       private short AV16CAESCAEEspecial ;
-      private short AV38GXLvl3 ;
+      private short AV38EmpresaEncontrada ;
       private short AV32solicitandoCAE ;
-      private short AV39GXLvl17 ;
+      private short AV39CAESSinSincronizar ;
       private short A545CAESCAEEspecial ;
       private short A142CAETCFE ;
       private short A544CAESCausalCAEEsp ;
