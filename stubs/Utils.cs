@@ -61,14 +61,11 @@ namespace GeneXus.Utils
       }
    }
 
-   /// <summary>Keeps the messages and writes each to the console.</summary>
+   /// <summary>Writes each message to the console.</summary>
    public class MessageList
    {
-      public List<string> Items { get; } = new List<string>();
-
       public void addItem( string text )
       {
-         Items.Add(text);
          Console.WriteLine(text);
       }
    }
